@@ -14,6 +14,7 @@ namespace ZalnoMex
 	public class TegelAPI
 	{
 		public static string apiUrl = "http://www.city-events.example/login/api";
+		public static string parseUrl = "http://www.city-events.example/login/parse/";
 		public static HttpClient client;
 
 		public TegelAPI()
@@ -90,8 +91,8 @@ namespace ZalnoMex
 				string folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 				string savefile = Path.Combine(folder, "savedonline.json");
 
-				// getBlocks can produce several Stage entries with the same name. Only the first
-				// of each reaches disk.
+				// Stages are unique by name in the file. A repeated name keeps only its first
+				// entry.
 				var newlist = tegels.DistinctBy(x=>x.name);
 				string output = JsonConvert.SerializeObject(newlist);
 				File.WriteAllText(savefile, output);
@@ -135,16 +136,15 @@ namespace ZalnoMex
 			if (TegelAPI.client == null)
 			{
 				TegelAPI.client = new HttpClient();
+				// Set once: HttpClient throws if it is changed after the first request.
+				TegelAPI.client.Timeout = TimeSpan.FromSeconds(10);
 			}
-			// The timeout is set on every call. HttpClient throws if it is changed after the
-			// shared client has sent its first request.
-			TegelAPI.client.Timeout = TimeSpan.FromSeconds(10);
 
 
 			try
 			{
-				// block.url is appended without encoding. A null url sends an empty parameter.
-				HttpResponseMessage r = await client.GetAsync(new Uri("http://www.city-events.example/login/parse/?url=" + block.url));
+				// block.url is sent as one encoded parameter. A null url sends an empty parameter.
+				HttpResponseMessage r = await client.GetAsync(new Uri(parseUrl + "?url=" + System.Net.WebUtility.UrlEncode(block.url)));
 				var temp = await r.Content.ReadAsStringAsync();
 				var responserader = temp;
 				var response = JToken.Parse(responserader);
@@ -180,8 +180,8 @@ namespace ZalnoMex
 
 			if (TegelAPI.client == null) {
 				TegelAPI.client = new HttpClient();
+				TegelAPI.client.Timeout = TimeSpan.FromSeconds(10);
 			}
-			TegelAPI.client.Timeout = TimeSpan.FromSeconds(10);
 
 			try {
 				HttpResponseMessage r = await client.GetAsync(new Uri(apiUrl));
@@ -190,10 +190,10 @@ namespace ZalnoMex
 				var response = JToken.Parse(responserader);
 
 				Console.WriteLine(responserader);
+				List<timeBlock> blocks = new List<timeBlock>();
 
 				foreach (JToken b in response)
 				{
-					List<timeBlock> blocks = new List<timeBlock>();
 
 					foreach (JToken block in b["data"])
 					{
@@ -224,19 +224,15 @@ namespace ZalnoMex
 						}
 					}
 
-					// Adds one Stage per session. With three sessions on stage A, A appears three
-					// times, each entry holding all three.
-					foreach (var newwy in blocks){
-						var stageBlocks = blocks.Where(e => e.stage == newwy.stage).ToList();
-						var stage = new Stage(newwy.stage,stageBlocks);
-						allStages.Add(stage);
-					}
-					// Sorting runs after each moment, so the order also covers stages added
-					// earlier.
-					allStages = allStages.OrderBy(x => x.name).ToList();
-
 
 				}
+				// One Stage per stage name, holding its sessions from every moment.
+				foreach (var newwy in blocks.DistinctBy(e => e.stage)){
+					var stageBlocks = blocks.Where(e => e.stage == newwy.stage).ToList();
+					var stage = new Stage(newwy.stage,stageBlocks);
+					allStages.Add(stage);
+				}
+				allStages = allStages.OrderBy(x => x.name).ToList();
 				// Only reached when the whole response parsed. A partial result replaces the
 				// cache.
 				saveOnlineTegels(allStages);

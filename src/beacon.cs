@@ -19,6 +19,7 @@ namespace ZalnoMex
 	    public bool seen;
 		public string beaconNamespace = "f7826da6bc5b71e0893e";
 	    public int bookNumber;
+		public static string counterUrl = "http://counter.example/kennis.php";
         public Beacon(int minor, string id, string message)
         {
 			this.minor = minor;
@@ -110,7 +111,7 @@ namespace ZalnoMex
 			try
                     {
 
-			HttpResponseMessage r = await client.GetAsync(new Uri("http://counter.example/kennis.php?beacon=" + this.minor));
+			HttpResponseMessage r = await client.GetAsync(new Uri(counterUrl + "?beacon=" + this.minor));
                 var temp = await r.Content.ReadAsStringAsync();
                 var responserader = temp;
                 // The body must be a bare integer. Anything else throws and returns 0.

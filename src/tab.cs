@@ -24,7 +24,7 @@ namespace ZalnoMex
 	/// </summary>
 	public class TabRepository
 	{
-		private string url = "https://www.festival-info.example/infopagina-tbv-app.php";
+		public static string url = "https://www.festival-info.example/infopagina-tbv-app.php";
 
 		public static HttpClient client;
 
@@ -40,13 +40,12 @@ namespace ZalnoMex
 			if (TabRepository.client == null)
 			{
 				TabRepository.client = new HttpClient();
+				// Set once: changing Timeout after the client's first request throws.
+				client.Timeout = TimeSpan.FromSeconds(10);
 			}
 			List<Tab> tabs = new List<Tab>();
 			try
 			{
-				// Inside the try: once the shared client has been used, changing Timeout throws.
-				// That exception is caught and the cached tabs are returned.
-				client.Timeout = TimeSpan.FromSeconds(10);
 				HttpResponseMessage r = await client.GetAsync(new Uri(url));
 				var s = await r.Content.ReadAsStringAsync();
 				var responserader = s;

@@ -12,7 +12,6 @@ using Android.App;
 using Android.Webkit;
 using Android.Graphics;
 
-using Android.Support.V4.Widget;
 
 using Com.Bumptech.Glide;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
+using Android.Bluetooth;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
@@ -33,6 +34,7 @@ namespace ZalnoMex.Droid
         public static Fragment CurrentFragmentInstance;
         public static bool startNoti = false;
         public List<Beacon> Detected;
+        BeaconScanner scanner = new BeaconScanner();
         static MainActivity instance;
 
 
@@ -67,7 +69,7 @@ namespace ZalnoMex.Droid
 
         /// <summary>
         /// Back is swallowed on the five top-level pages. Only pages opened from them, such as web
-        /// or session detail, pop the back stack.
+        /// or session detail, pop the back stack, and the page shown after it becomes current.
         /// </summary>
         public override void OnBackPressed()
         {
@@ -81,6 +83,7 @@ namespace ZalnoMex.Droid
                 CurrentFragmentInstance.GetType() != typeof(HomeFragment)
             ) {
                 base.OnBackPressed();
+                CurrentFragmentInstance = FragmentManager.FindFragmentById(Resource.Id.flContainer);
             }
         
         }
@@ -105,9 +108,6 @@ namespace ZalnoMex.Droid
 			ImageButton info = FindViewById<ImageButton>(Resource.Id.infoBtn); 
 
 
-			// Recreated only here. After OnStop it stays null until the activity is created again.
-			Detected = new List<Beacon>();
-
 			// Passing null clears the highlight, because home has no menu icon.
 			Home.Click += (object a, EventArgs e) => {  setSelectedIcon(null);showFragment(new HomeFragment()); };
 			calendar.Click += (object a, EventArgs e) => {  setSelectedIcon(calendar);showFragment(new PlannerFragment()); };
@@ -127,11 +127,16 @@ namespace ZalnoMex.Droid
         protected override void OnStart()
         {
             base.OnStart();
+			// Made anew each time the activity comes back to the screen; beacons are scanned
+			// while it is there.
+			Detected = new List<Beacon>();
+			BluetoothAdapter.DefaultAdapter.BluetoothLeScanner?.StartScan(scanner);
         }
 
         protected override void OnStop()
         {
             base.OnStop();
+			BluetoothAdapter.DefaultAdapter.BluetoothLeScanner?.StopScan(scanner);
 			// Beacon detections are dropped whenever the activity leaves the screen.
 			Detected = null;
         }
@@ -143,6 +148,26 @@ namespace ZalnoMex.Droid
 		}
 
 
+
+        /// <summary>
+        /// A beacon is handled once while on screen. One not stored as seen yet is marked seen,
+        /// counted first when it is a book beacon (minor 6 to 8), stored and posted.
+        /// </summary>
+        public async void beaconFound(Beacon beacon)
+        {
+            if (Detected.Any(x => x.instanceId == beacon.instanceId))
+                return;
+            Detected.Add(beacon);
+            var stored = Beacon.getSavedContent();
+            if (stored.Any(x => x.instanceId == beacon.instanceId))
+                return;
+            beacon.seen = true;
+            if (beacon.minor >= 6 && beacon.minor <= 8)
+                await beacon.countBook();
+            stored.Add(beacon);
+            Beacon.saveContent(stored);
+            sendNotification(beacon.message);
+        }
 
         /// <summary>
         /// Always posts with id 1, so each new message replaces the previous one instead of

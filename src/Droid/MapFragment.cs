@@ -9,7 +9,6 @@ using Android.App;
 using Android.Webkit;
 using Android.Graphics;
 
-using Android.Support.V4.Widget;
 
 using Com.Bumptech.Glide;
 using ImageViews.Photo;

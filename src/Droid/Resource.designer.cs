@@ -152,6 +152,9 @@ namespace ZalnoMex.Droid {
 			// aapt resource value: 0x7f060002
 			public const int btnLayout = 2131099650;
 			
+			// aapt resource value: 0x7f06002b
+			public const int btnParkeerInfo = 2131099691;
+			
 			// aapt resource value: 0x7f060024
 			public const int button1 = 2131099684;
 			
@@ -191,6 +194,9 @@ namespace ZalnoMex.Droid {
 			// aapt resource value: 0x7f060021
 			public const int imgCell = 2131099681;
 			
+			// aapt resource value: 0x7f06002c
+			public const int imgviewMapRoute = 2131099692;
+			
 			// aapt resource value: 0x7f060016
 			public const int infoBtn = 2131099670;
 			
@@ -214,6 +220,9 @@ namespace ZalnoMex.Droid {
 			
 			// aapt resource value: 0x7f060029
 			public const int pbWebProgress = 2131099689;
+			
+			// aapt resource value: 0x7f06002d
+			public const int photoView = 2131099693;
 			
 			// aapt resource value: 0x7f060020
 			public const int plannerBottomScrollView = 2131099680;
@@ -269,6 +278,18 @@ namespace ZalnoMex.Droid {
 			// aapt resource value: 0x7f060022
 			public const int titleCell = 2131099682;
 			
+			// aapt resource value: 0x7f06002e
+			public const int tvAdres = 2131099694;
+			
+			// aapt resource value: 0x7f06002f
+			public const int tvLabel = 2131099695;
+			
+			// aapt resource value: 0x7f060030
+			public const int tvNaam = 2131099696;
+			
+			// aapt resource value: 0x7f060031
+			public const int tvParkingInfo = 2131099697;
+			
 			// aapt resource value: 0x7f06002a
 			public const int webView = 2131099690;
 			
@@ -290,6 +311,27 @@ namespace ZalnoMex.Droid {
 			
 			// aapt resource value: 0x7f040002
 			public const int HomeFragment = 2130968578;
+			
+			// aapt resource value: 0x7f04000a
+			public const int layout_conclusion = 2130968586;
+			
+			// aapt resource value: 0x7f04000b
+			public const int layout_contact = 2130968587;
+			
+			// aapt resource value: 0x7f04000c
+			public const int layout_home = 2130968588;
+			
+			// aapt resource value: 0x7f04000d
+			public const int layout_map = 2130968589;
+			
+			// aapt resource value: 0x7f04000e
+			public const int layout_planner = 2130968590;
+			
+			// aapt resource value: 0x7f04000f
+			public const int layout_tegelinfo = 2130968591;
+			
+			// aapt resource value: 0x7f040010
+			public const int layout_web = 2130968592;
 			
 			// aapt resource value: 0x7f040003
 			public const int Main = 2130968579;
