@@ -108,7 +108,7 @@ namespace ZalnoMex.Tests
 
             string screen = phone.Do("tap ticketBtn");
 
-            Assert.Equal(map + "opened outside the app: http://www.city-events.example\n", screen.Replace("\r", ""));
+            Assert.Equal(map + "opened outside the app: http://www.city-events.example\n", screen);
         }
 
         [Fact]
