@@ -34,23 +34,23 @@ namespace ZalnoMex.Droid
 
             Button planning = view.FindViewById<Button>(Resource.Id.button1);
             planning.Typeface = Fonts.getInstance().getBold(Activity);
-            setPlanningText(planning);
+            setPlanningText(planning, TegelAPI.getSavedBlocks().Any(x => x.name == timeBlock.name));
             planning.Click += (object a, System.EventArgs e) =>
             {
                 var saved = TegelAPI.getSavedBlocks();
-                if (saved.RemoveAll(x => x.name == timeBlock.name) == 0)
+                bool planned = saved.RemoveAll(x => x.name == timeBlock.name) == 0;
+                if (planned)
                     saved.Add(timeBlock);
                 TegelAPI.saveBlocks(saved);
-                setPlanningText(planning);
+                setPlanningText(planning, planned);
             };
 
             showDetails(view.FindViewById<TextView>(Resource.Id.textView3), view.FindViewById<ImageView>(Resource.Id.imageView));
             return view;
         }
 
-        void setPlanningText(Button planning)
+        void setPlanningText(Button planning, bool planned)
         {
-            bool planned = TegelAPI.getSavedBlocks().Any(x => x.name == timeBlock.name);
             planning.Text = planned ? "Verwijder uit eigen planning" : "Voeg toe aan eigen planning";
         }
 
