@@ -105,23 +105,28 @@ namespace ZalnoMex
 		/// </summary>
 		public async System.Threading.Tasks.Task<int> countBook()
 		{
-            // A new client per call, so setting Timeout here is always allowed.
-            var client = new System.Net.Http.HttpClient();
+            // A new client per call, so setting Timeout here is always allowed. It is disposed,
+            // with its response and connections, when the call ends.
+            using (var client = new System.Net.Http.HttpClient())
+            {
 			client.Timeout = TimeSpan.FromSeconds(10);
 			try
                     {
 
-			HttpResponseMessage r = await client.GetAsync(new Uri(counterUrl + "?beacon=" + this.minor));
+			using (HttpResponseMessage r = await client.GetAsync(new Uri(counterUrl + "?beacon=" + this.minor)))
+			{
                 var temp = await r.Content.ReadAsStringAsync();
                 var responserader = temp;
                 // The body must be a bare integer. Anything else throws and returns 0.
                 this.bookNumber = Convert.ToInt32(responserader);
                 return this.bookNumber;
+			}
             }
             catch (Exception e)
             {
 				Console.WriteLine(e.Message);
                 return 0;
+            }
             }
 		}
 
