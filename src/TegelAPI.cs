@@ -131,8 +131,6 @@ namespace ZalnoMex
 		/// </summary>
 		public static async Task<timeBlock> GetBlock(timeBlock block)
 		{
-			List<Stage> allStages = new List<Stage>();
-
 			if (TegelAPI.client == null)
 			{
 				TegelAPI.client = new HttpClient();
@@ -145,9 +143,8 @@ namespace ZalnoMex
 			{
 				// block.url is sent as one encoded parameter. A null url sends an empty parameter.
 				HttpResponseMessage r = await client.GetAsync(new Uri(parseUrl + "?url=" + System.Net.WebUtility.UrlEncode(block.url)));
-				var temp = await r.Content.ReadAsStringAsync();
-				var responserader = temp;
-				var response = JToken.Parse(responserader);
+				var responseText = await r.Content.ReadAsStringAsync();
+				var response = JToken.Parse(responseText);
 
 				block.description = response["content"].ToString();
 				// Strips runs of four tabs that the parsed page leaves in the text.
@@ -157,7 +154,7 @@ namespace ZalnoMex
 					block.imageUrl = response["image"].ToString() ;
 				}
 
-				Console.WriteLine(responserader);
+				Console.WriteLine(responseText);
 				return block;
 
 			}
@@ -185,11 +182,10 @@ namespace ZalnoMex
 
 			try {
 				HttpResponseMessage r = await client.GetAsync(new Uri(apiUrl));
-				var temp = await r.Content.ReadAsStringAsync();
-				var responserader = temp;
-				var response = JToken.Parse(responserader);
+				var responseText = await r.Content.ReadAsStringAsync();
+				var response = JToken.Parse(responseText);
 
-				Console.WriteLine(responserader);
+				Console.WriteLine(responseText);
 				List<timeBlock> blocks = new List<timeBlock>();
 
 				foreach (JToken b in response)

@@ -115,10 +115,9 @@ namespace ZalnoMex
 
 			using (HttpResponseMessage r = await client.GetAsync(new Uri(counterUrl + "?beacon=" + this.minor)))
 			{
-                var temp = await r.Content.ReadAsStringAsync();
-                var responserader = temp;
+                var responseText = await r.Content.ReadAsStringAsync();
                 // The body must be a bare integer. Anything else throws and returns 0.
-                this.bookNumber = Convert.ToInt32(responserader);
+                this.bookNumber = Convert.ToInt32(responseText);
                 return this.bookNumber;
 			}
             }

@@ -47,10 +47,9 @@ namespace ZalnoMex
 			try
 			{
 				HttpResponseMessage r = await client.GetAsync(new Uri(url));
-				var s = await r.Content.ReadAsStringAsync();
-				var responserader = s;
+				var responseText = await r.Content.ReadAsStringAsync();
 
-				var response = JObject.Parse(responserader);
+				var response = JObject.Parse(responseText);
 				foreach (var b in response)
 				{
 					var tab = new Tab();
