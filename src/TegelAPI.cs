@@ -223,9 +223,9 @@ namespace ZalnoMex
 
 				}
 				// One Stage per stage name, holding its sessions from every moment.
-				foreach (var newwy in blocks.DistinctBy(e => e.stage)){
-					var stageBlocks = blocks.Where(e => e.stage == newwy.stage).ToList();
-					var stage = new Stage(newwy.stage,stageBlocks);
+				foreach (var firstBlock in blocks.DistinctBy(e => e.stage)){
+					var stageBlocks = blocks.Where(e => e.stage == firstBlock.stage).ToList();
+					var stage = new Stage(firstBlock.stage,stageBlocks);
 					allStages.Add(stage);
 				}
 				allStages = allStages.OrderBy(x => x.name).ToList();

@@ -23,14 +23,14 @@ namespace ZalnoMex
         public static List<Notification> getAll(){
         	var all = new List<Notification>();
 
-			var nyi = new Notification();
-			nyi.message = "Bericht hier";
-			nyi.major = 1;
-			nyi.minor = 1;
-			nyi.ViewControllerID =  "MapViewController";
-			nyi.icon = "location";
+			var placeholder = new Notification();
+			placeholder.message = "Bericht hier";
+			placeholder.major = 1;
+			placeholder.minor = 1;
+			placeholder.ViewControllerID =  "MapViewController";
+			placeholder.icon = "location";
 
-            all.Add(nyi);
+            all.Add(placeholder);
 
             return all;
         }

@@ -117,8 +117,8 @@ namespace ZalnoMex.Droid
 			ticketBtn.Click += (object a, EventArgs e) =>
 			{
                 var uri = Android.Net.Uri.Parse("http://www.city-events.example");
-                var tiketsintent = new Intent(Intent.ActionView, uri);
-                StartActivity(tiketsintent);
+                var ticketsIntent = new Intent(Intent.ActionView, uri);
+                StartActivity(ticketsIntent);
 			};
 			info.Click += (object a, EventArgs e) => {  setSelectedIcon(info);showFragment(new ConclusionFragment()); };
 			contact.Click += (object a, EventArgs e) => {  setSelectedIcon(contact);showFragment(new ContactFragment()); };
