@@ -107,7 +107,7 @@ namespace ZalnoMex
 		{
             // A new client per call, so setting Timeout here is always allowed. It is disposed,
             // with its response and connections, when the call ends.
-            using (var client = new System.Net.Http.HttpClient())
+            using (var client = new HttpClient())
             {
 			client.Timeout = TimeSpan.FromSeconds(10);
 			try

@@ -34,8 +34,8 @@ namespace ZalnoMex
 
 			// The constant date makes times comparable and sortable. "14:30" becomes 22 June 2009
 			// 14:30. A value that does not parse throws, and the caller skips that session.
-			startTime = DateTime.Parse("6/22/2009 " + start, System.Globalization.CultureInfo.InvariantCulture);
-			stopTime = DateTime.Parse("6/22/2009 " + end, System.Globalization.CultureInfo.InvariantCulture);
+			startTime = DateTime.Parse("6/22/2009 " + start, CultureInfo.InvariantCulture);
+			stopTime = DateTime.Parse("6/22/2009 " + end, CultureInfo.InvariantCulture);
 
 		}
 
