@@ -12,7 +12,7 @@ namespace ZalnoMex.Tests
         static int Line(string screen, string text) => screen.Split('\n').ToList().FindIndex(l => l.Contains(text));
 
         [Fact]
-        public void J1_StartsOnHomeWithTheMenuBar()
+        public void StartsOnHomeWithTheMenuBar()
         {
             string screen = new Phone(Server).Screen();
 
@@ -23,7 +23,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J2_TheTappedMenuIconIsRed_HomeClearsIt()
+        public void TheTappedMenuIconIsRed_HomeClearsIt()
         {
             var phone = new Phone(Server);
 
@@ -38,7 +38,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J3_ProgrammeListsEachStageOnceWithSessionsByStartTime_OfflineTheSavedCopy()
+        public void ProgrammeListsEachStageOnceWithSessionsByStartTime_OfflineTheSavedCopy()
         {
             string screen = new Phone(Server).Do("tap calendarBtn");
             Assert.Single(screen.Split('\n'), l => l.Contains("\"Partner Mainstage\" bold"));
@@ -51,7 +51,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J4_ASessionOpensWithItsParsedDescriptionAndImage()
+        public void ASessionOpensWithItsParsedDescriptionAndImage()
         {
             var phone = new Phone(Server);
             phone.Do("tap calendarBtn");
@@ -68,7 +68,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J5_OwnPlanningByStartTime_KeptAcrossRestarts()
+        public void OwnPlanningByStartTime_KeptAcrossRestarts()
         {
             var phone = new Phone(Server);
             phone.Do("tap calendarBtn");
@@ -92,7 +92,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J6_MapShowsTheFloorPlanInAPhotoView()
+        public void MapShowsTheFloorPlanInAPhotoView()
         {
             string screen = new Phone(Server).Do("tap mapBtn");
 
@@ -101,7 +101,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J7_TicketsOpenOutsideTheApp_PageAndTintStay()
+        public void TicketsOpenOutsideTheApp_PageAndTintStay()
         {
             var phone = new Phone(Server);
             string map = phone.Do("tap mapBtn");
@@ -112,7 +112,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J8_InfoHasOneButtonPerTab_ContentWithoutImages_OfflineTheSavedTabs()
+        public void InfoHasOneButtonPerTab_ContentWithoutImages_OfflineTheSavedTabs()
         {
             var phone = new Phone(Server);
             string screen = phone.Do("tap infoBtn");
@@ -125,7 +125,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J9_ContactHasBoldLabels_RouteMapOpensDirections_ParkingInfoToggles()
+        public void ContactHasBoldLabels_RouteMapOpensDirections_ParkingInfoToggles()
         {
             var phone = new Phone(Server);
             string screen = phone.Do("tap contactBtn");
@@ -140,7 +140,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J10_AWebExtraOpensThePageInTheApp_EmptyIsIgnored()
+        public void AWebExtraOpensThePageInTheApp_EmptyIsIgnored()
         {
             var phone = new Phone(Server);
 
@@ -152,7 +152,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public void J11_BackIsSwallowedOnTopPages_ReturnsFromADetailOrWebPage()
+        public void BackIsSwallowedOnTopPages_ReturnsFromADetailOrWebPage()
         {
             var phone = new Phone(Server);
             string home = phone.Screen();
@@ -168,7 +168,7 @@ namespace ZalnoMex.Tests
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task J12_AKnownBeaconPostsItsMessageOnce_ABookBeaconIsCounted()
+        public async System.Threading.Tasks.Task AKnownBeaconPostsItsMessageOnce_ABookBeaconIsCounted()
         {
             var phone = new Phone(Server);
             const string ns = "beacon f7826da6bc5b71e0893e ";
